@@ -21,6 +21,8 @@ public class CircleWindUI : MonoBehaviour
 
     private bool isNoEnemy;
 
+    public bool IsNoEnemy => isNoEnemy;
+
     private bool canNoEnemy = true;
 
     private WaitForSeconds noEnemyDelay = new WaitForSeconds(0.2f);
