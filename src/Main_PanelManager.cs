@@ -13,9 +13,8 @@ public class Main_PanelManager : MonoBehaviour
 
     void Awake()
     {
-        // A missing key reads as 0 and leads to ShowMain, so the field initialisers never take
-        // effect.
-        savedcnt = PlayerPrefs.GetInt(KeyString, 0);
+        // A missing key reads as 1, the first visit.
+        savedcnt = PlayerPrefs.GetInt(KeyString, 1);
         counter = savedcnt;
     }
 

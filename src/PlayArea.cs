@@ -43,7 +43,7 @@ public class PlayArea : MonoBehaviour {
     }
 
     private void Start() {
-        if(PlayerPrefs.GetInt("DoneTutorian") == 0) {
+        if(PlayerPrefs.GetInt("DoneTutorial") == 0) {
             fade.StartCoroutine(fade.FadeIn());
         }
     }
