@@ -131,11 +131,13 @@ namespace Example
             Frames(seconds);
         }
 
+        /// <summary>Presses a button; as on a phone, a tap takes a frame.</summary>
         public bool Click(string name)
         {
             var button = Find<Button>(name);
             if (button == null) return false;
             button.onClick.Invoke();
+            Step();
             return true;
         }
 
