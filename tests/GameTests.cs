@@ -123,6 +123,27 @@ namespace Tests
         }
 
         [Fact]
+        public void A_new_record_shows_its_banner_and_after_the_bonus_wave_the_arena_closes_into_the_next()
+        {
+            Start(3);
+            Colour(NextPoint());
+            var banner = Find<Animator>("NewRecord");
+            Assert.Equal("Show", banner.CurrentState);
+            Assert.True(Until(() => banner.CurrentState == "Hide", 2.2f));
+
+            PointManager.Instance.DisableExceptColored();
+            PointManager.Instance.PatternCount = 4;
+            PointManager.Instance.CallRandomTrianglePattern();
+            var triangle = Find<Animator>("Triangle");
+            Assert.True(Until(() => triangle.CurrentState == "Close", 8));
+            Assert.True(PlayerPrefs.GetInt("gold") >= 3);
+            Assert.True(Until(() => Find("Pentagon").activeSelf, 1.2f));
+            Assert.False(triangle.gameObject.activeSelf);
+            Assert.Equal(5, PlayerPrefs.GetInt("LastPolygon"));
+            Assert.True(Until(() => Text("WaveNum") == "2", 1));
+        }
+
+        [Fact]
         public void A_point_needs_as_many_hits_as_its_colour_progress()
         {
             Start(7);
