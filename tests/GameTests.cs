@@ -325,7 +325,7 @@ namespace Tests
             Assert.True(Until(() => Pile() >= 0 && PointLimit.Instance.IsStartCheck, 50));
             Assert.True(Active.Any(p => Coloured(p) && p.transform.position.y > -700f) && edge.position.y == -6f);
             int count = 0;
-            Assert.True(Until(() => (count += Pile()) >= 0 && edge.position.y < -6f, 11) && count > 0);
+            Assert.True(Until(() => edge.position.y < -6f || (count += Pile()) < 0, 11) && count > 0);
             for (int i = 1; i < 50; i++)
             {
                 Pile();
