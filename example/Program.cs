@@ -14,6 +14,8 @@ namespace Example
         public static void Main()
         {
             Scenes.Register();
+            // Saved progress stays in the folder the game is started from, as on a phone it stays on the phone.
+            PlayerPrefs.File = Path.GetFullPath("PlayerPrefs.txt");
             SceneManager.LoadScene("Intro");
             new Player().Run(Console.In, Console.Out);
         }
