@@ -222,11 +222,13 @@ namespace Example
             Circle(center, 30f, true);
             center.Add<Center>();
             Circle(Obj("NoEnemy", arena).Tagged("NoEnemy", 2), 150f, true);
-            // The edge's transform moves between -45 and -6 (PointLimit); its floor lies 900 below it.
+            // The edge's transform moves between -45 and -6 (PointLimit); its thin floor lies 900 below
+            // it. When it jumps back up, the points lying on it are under it and fall off the screen.
             var edge = Obj("Edge", arena).At(new Vector2(0f, -6f)).Tagged("Untagged", 2);
-            Box(edge, 1080f, 40f, false).offset = new Vector2(0f, -900f);
-            // Below the arena, so only falling colored points cross it.
-            var limit = Obj("PointLimit", arena).At(new Vector2(0f, -700f)).Tagged("Untagged", 2);
+            Box(edge, 1080f, 2f, false).offset = new Vector2(0f, -900f);
+            // Below the arena, so only falling colored points cross it, and under the second layer of
+            // the pile (a point 45 across rests 22.5 above the floor, each layer 39 above the last).
+            var limit = Obj("PointLimit", arena).At(new Vector2(0f, -850f)).Tagged("Untagged", 2);
             Box(limit, 1080f, 10f, true);
             Set(limit.Add<PointLimit>(), "edge", edge.transform);
 
@@ -254,7 +256,7 @@ namespace Example
         private static Point[] Points(GameObject arena)
         {
             var root = Obj("Points", arena);
-            var points = new Point[60];
+            var points = new Point[100];
             for (int i = 0; i < points.Length; i++)
             {
                 var go = Obj("Point", root).Tagged("Point", 0);

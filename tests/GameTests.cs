@@ -323,7 +323,7 @@ namespace Tests
             Start(5);
             var edge = Find("Edge").transform;
             Assert.True(Until(() => Pile() >= 0 && PointLimit.Instance.IsStartCheck, 50));
-            Assert.True(Active.Any(p => Coloured(p) && p.transform.position.y > -700f) && edge.position.y == -6f);
+            Assert.True(Active.Any(p => Coloured(p) && p.transform.position.y > -850f) && edge.position.y == -6f);
             int count = 0;
             Assert.True(Until(() => edge.position.y < -6f || (count += Pile()) < 0, 11) && count > 0);
             for (int i = 1; i < 50; i++)
@@ -332,6 +332,27 @@ namespace Tests
                 player.Frames(1f / 60f);
             }
             Assert.Equal(-6f - count * 45f / 25f * 50f / 500f, edge.position.y, 3);
+
+            // Past -45 the edge jumps back up: the points lying on its floor are then under it, fall
+            // off the screen and go back to the pool.
+            float last;
+            Point[] lying;
+            int frames = 0;
+            do
+            {
+                last = edge.position.y;
+                lying = Active.Where(p => Coloured(p) && p.transform.position.y < last - 876f).ToArray();
+                Pile();
+                player.Frames(1f / 60f);
+            } while (edge.position.y <= last && ++frames < 90 * 60);
+            var back = new HashSet<Point>();
+            for (int i = 0; i < 30; i++)
+            {
+                Pile();
+                player.Frames(1f / 60f);
+                back.UnionWith(lying.Where(p => !p.gameObject.activeSelf));
+            }
+            Assert.True(lying.Length > 0 && back.Count == lying.Length, back.Count + " of " + lying.Length);
         }
     }
 }

@@ -1,4 +1,4 @@
-// Stand-in for the Unity engine: 2D colliders, rigidbodies, point raycasts, falling bodies and trigger events.
+// Stand-in for the Unity engine: 2D colliders, rigidbodies, point raycasts, falling and rolling bodies and trigger events.
 using System;
 using System.Collections.Generic;
 using UnityEngine.SceneManagement;
@@ -117,7 +117,7 @@ namespace UnityEngine
             return new RaycastHit2D(best);
         }
 
-        // Physics part of Host.Step: dynamic bodies fall, then trigger enters are sent.
+        // Physics part of Host.Step: dynamic bodies fall, land and roll, then trigger enters are sent.
         internal static void Step()
         {
             float dt = Time.deltaTime;
@@ -129,21 +129,58 @@ namespace UnityEngine
                 body.velocity += gravity * body.gravityScale * dt;
                 Vector3 from = body.transform.position;
                 Vector2 to = new Vector2(from.x, from.y) + body.velocity * dt;
-                Collider2D own = body.GetComponent<Collider2D>();
                 // A trigger (or disabled) collider passes through, as in Unity.
-                if (own != null && own.enabled && !own.isTrigger && Blocked(own, to + own.offset)) body.velocity = Vector2.zero;
-                else body.transform.position = new Vector3(to.x, to.y, from.z);
+                if (body.GetComponent<Collider2D>() is CircleCollider2D own && own.enabled && !own.isTrigger)
+                {
+                    to = Collide(body, own, new Vector2(from.x, from.y) + own.offset, to + own.offset) - own.offset;
+                }
+                body.transform.position = new Vector3(to.x, to.y, from.z);
             }
             SendTriggers();
         }
 
-        private static bool Blocked(Collider2D own, Vector2 centre)
+        // A solid circle whose centre moves from `from` to `to` is put back out of each solid circle it
+        // would overlap: hitting it faster than two frames of gravity give, it lands there and stops;
+        // else it loses only its speed towards it, so that it rolls off a round body beneath it. Then
+        // it lands and stops on the top of a solid box that its centre was above (a box that has come
+        // up over it lets it fall on through). Returns where its centre ends.
+        private static Vector2 Collide(Rigidbody2D body, CircleCollider2D own, Vector2 from, Vector2 to)
         {
+            float radius = own.WorldRadius;
+            float landing = 2f * (gravity * body.gravityScale).magnitude * Time.deltaTime;
             foreach (Collider2D c in SceneManager.colliders)
             {
-                if (c.gameObject != own.gameObject && !c.isTrigger && InScene(c) && Overlap(own, centre, c)) return true;
+                if (!(c is CircleCollider2D circle) || !Solid(c, own)) continue;
+                Vector2 apart = to - circle.Centre;
+                float reach = radius + circle.WorldRadius;
+                float distance = apart.magnitude;
+                if (distance >= reach) continue;
+                Vector2 normal = distance > 0f ? apart / distance : new Vector2(0f, 1f);
+                to = circle.Centre + normal * reach;
+                // Speeds are taken against the other circle's, which may be falling too.
+                Rigidbody2D under = circle.GetComponent<Rigidbody2D>();
+                Vector2 carried = under != null && under.bodyType == RigidbodyType2D.Dynamic ? under.velocity : Vector2.zero;
+                Vector2 relative = body.velocity - carried;
+                float towards = relative.x * normal.x + relative.y * normal.y;
+                if (towards < -landing) body.velocity = carried;
+                else if (towards < 0f) body.velocity -= normal * towards;
             }
-            return false;
+            foreach (Collider2D c in SceneManager.colliders)
+            {
+                if (!(c is BoxCollider2D box) || !Solid(c, own)) continue;
+                Vector2 half = box.WorldHalfSize;
+                float top = box.Centre.y + half.y;
+                if (from.y < top || to.y - radius >= top || Math.Abs(to.x - box.Centre.x) > half.x) continue;
+                to.y = top + radius;
+                body.velocity = Vector2.zero;
+            }
+            return to;
+        }
+
+        // A collider that stops another's body: enabled and non-trigger, on an active other object.
+        private static bool Solid(Collider2D c, Collider2D own)
+        {
+            return c.gameObject != own.gameObject && !c.isTrigger && InScene(c);
         }
 
         private static void SendTriggers()
