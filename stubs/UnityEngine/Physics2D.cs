@@ -158,8 +158,8 @@ namespace UnityEngine
                 Vector2 normal = distance > 0f ? apart / distance : new Vector2(0f, 1f);
                 to = circle.Centre + normal * reach;
                 // Speeds are taken against the other circle's, which may be falling too.
-                Rigidbody2D under = circle.GetComponent<Rigidbody2D>();
-                Vector2 carried = under != null && under.bodyType == RigidbodyType2D.Dynamic ? under.velocity : Vector2.zero;
+                Rigidbody2D other = circle.GetComponent<Rigidbody2D>();
+                Vector2 carried = other != null && other.bodyType == RigidbodyType2D.Dynamic ? other.velocity : Vector2.zero;
                 Vector2 relative = body.velocity - carried;
                 float towards = relative.x * normal.x + relative.y * normal.y;
                 if (towards < -landing) body.velocity = carried;
@@ -168,9 +168,9 @@ namespace UnityEngine
             foreach (Collider2D c in SceneManager.colliders)
             {
                 if (!(c is BoxCollider2D box) || !Solid(c, own)) continue;
-                Vector2 half = box.WorldHalfSize;
-                float top = box.Centre.y + half.y;
-                if (from.y < top || to.y - radius >= top || Math.Abs(to.x - box.Centre.x) > half.x) continue;
+                Vector2 centre = box.Centre, half = box.WorldHalfSize;
+                float top = centre.y + half.y;
+                if (from.y < top || to.y - radius >= top || Math.Abs(to.x - centre.x) > half.x) continue;
                 to.y = top + radius;
                 body.velocity = Vector2.zero;
             }
