@@ -42,6 +42,7 @@ public class Center : MonoBehaviour
                     // Uses the values recorded when the secondary wind entered, not its current
                     // state.
                     wind.ChangeToSynthesisWind(secondaryWindVector, secondaryWindColor, secondaryWindRotation);
+                    secondaryWind.gameObject.SetActive(false);
                 }
             }
             else if (wind.Place == Place.Secondary)

@@ -108,7 +108,7 @@ namespace Tests
             Assert.True(Until(() => Tint(primary) != Tri[0], 1));
             Near(Color.Lerp(Tri[0], Tri[2], 0.5f), Tint(primary));
             Assert.Equal(5f, typeof(Wind).GetField("coloringSpeed", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(primary));
-            Assert.True(secondary.gameObject.activeSelf);
+            Assert.False(secondary.gameObject.activeSelf);
 
             Assert.True(Until(() => Winds.Count == 0, 2));
             player.Wait(0.5f);
