@@ -99,7 +99,7 @@ public class MainUI : MonoBehaviour
         }
         else
         {
-
+            circleWindButton.enabled = true;
             Time.timeScale = 1;
             isPause = true;
         }

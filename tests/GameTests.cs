@@ -248,6 +248,9 @@ namespace Tests
             Assert.True(!Find("PausePanel").activeSelf && Time.timeScale == 1f && button.enabled);
             player.Wait(0.1f);
             Assert.False(at == point.transform.position);
+            player.Click("Pause");
+            player.Click("Pause");
+            Assert.True(Time.timeScale == 1f && button.enabled);
 
             player.Key("Escape");
             Assert.True(Find("PausePanel").activeSelf && Time.timeScale == 0f);
