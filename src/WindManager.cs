@@ -144,11 +144,11 @@ public class WindManager : MonoBehaviour
             if (place == Place.Primary)
             {
                 prevPrimaryWindColorNum = colorNum;
-                wind.Active(color, position, angle, place);
+                wind?.Active(color, position, angle, place);
             }
             else if (place == Place.Secondary && prevPrimaryWindColorNum != colorNum)
             {
-                wind.Active(color, position, angle, place);
+                wind?.Active(color, position, angle, place);
             }
         }
     }
@@ -218,7 +218,7 @@ public class WindManager : MonoBehaviour
             Vector2 position = PointManager.Instance.PointPositions[0].Find($"Color{i}").position;
             float angle = Mathf.Atan2(position.y, position.x) * Mathf.Rad2Deg + 270f;
 
-            if (MainUI.Instance.isPause) GetDisabledWind().CircleWindActive(Color.white, position, angle);
+            if (MainUI.Instance.isPause) GetDisabledWind()?.CircleWindActive(Color.white, position, angle);
         }
     }
 
@@ -255,7 +255,7 @@ public class WindManager : MonoBehaviour
             Vector2 position = PointManager.Instance.PointPositions[1].Find($"Color{i}").position;
             float angle = Mathf.Atan2(position.y, position.x) * Mathf.Rad2Deg + 270f;
 
-            if (MainUI.Instance.isPause) GetDisabledWind().CircleWindActive(Color.white, position, angle);
+            if (MainUI.Instance.isPause) GetDisabledWind()?.CircleWindActive(Color.white, position, angle);
         }
     }
 
@@ -292,7 +292,7 @@ public class WindManager : MonoBehaviour
             Vector2 position = PointManager.Instance.PointPositions[2].Find($"Color{i}").position;
             float angle = Mathf.Atan2(position.y, position.x) * Mathf.Rad2Deg + 270f;
 
-            if (MainUI.Instance.isPause) GetDisabledWind().CircleWindActive(Color.white, position, angle);
+            if (MainUI.Instance.isPause) GetDisabledWind()?.CircleWindActive(Color.white, position, angle);
         }
     }
 
@@ -403,7 +403,7 @@ public class WindManager : MonoBehaviour
 
         angle = angle * Mathf.Rad2Deg + 270f;
 
-        GetDisabledWind().Active(color, position, angle, place);
+        GetDisabledWind()?.Active(color, position, angle, place);
     }
 
     public void CircleCircleWindFire()
@@ -417,7 +417,7 @@ public class WindManager : MonoBehaviour
             Vector2 position = new Vector2(Mathf.Cos(360f / num * i * Mathf.Deg2Rad), Mathf.Sin(360f / num * i * Mathf.Deg2Rad)).normalized;
             float angle = Mathf.Atan2(position.y, position.x) * Mathf.Rad2Deg + 270f;
 
-            if (MainUI.Instance.isPause) GetDisabledWind().CircleWindActive(Color.white, position, angle);
+            if (MainUI.Instance.isPause) GetDisabledWind()?.CircleWindActive(Color.white, position, angle);
         }
     }
 

@@ -194,6 +194,24 @@ namespace Tests
         }
 
         [Fact]
+        public void With_every_pooled_wind_in_flight_a_shot_is_skipped_and_the_sticks_fire_again_later()
+        {
+            Start(0);
+            Scoreboard.Instance.SetPoint(40);
+            player.Click("CircleWind");
+            CircleWindUI.Instance.FireNoEnemy();
+            player.Wait(0.25f);
+            CircleWindUI.Instance.FireNoEnemy();
+            Assert.Equal(30, Winds.Count);
+            player.Axis("LeftStickX", 1f);
+            player.Wait(0.2f);
+            player.Axis("LeftStickX", 0f);
+            Assert.True(Until(() => Winds.Count == 0, 2));
+            Fire("LeftStickX");
+            Assert.Single(Winds);
+        }
+
+        [Fact]
         public void With_item_6_worn_a_point_entering_the_ring_fires_a_free_circle_wind()
         {
             PlayerPrefs.SetInt("Item6", 1);
