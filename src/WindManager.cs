@@ -383,8 +383,7 @@ public class WindManager : MonoBehaviour
     }
 
     /// <summary>
-    /// Circle mode takes its colour from the input direction instead of from a hit tag, and fires
-    /// regardless of isPause.
+    /// Circle mode takes its colour from the input direction instead of from a hit tag.
     /// </summary>
     private void CircleFire(Place place, Vector2 input)
     {
@@ -403,7 +402,7 @@ public class WindManager : MonoBehaviour
 
         angle = angle * Mathf.Rad2Deg + 270f;
 
-        GetDisabledWind()?.Active(color, position, angle, place);
+        if (MainUI.Instance.isPause) GetDisabledWind()?.Active(color, position, angle, place);
     }
 
     public void CircleCircleWindFire()
