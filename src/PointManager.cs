@@ -566,6 +566,7 @@ public class PointManager : MonoBehaviour
         // Counting happens before the pattern starts, so the next call made from inside that
         // pattern already sees the updated count.
         PatternCount++;
+        prevPattern = pattern;
 
         // Starts the coroutine by name. Every number in the pattern lists must have a matching
         // TrianglePatternN method on this class, and string-started coroutines are still halted by
@@ -635,6 +636,7 @@ public class PointManager : MonoBehaviour
             }
         }
         PatternCount++;
+        prevPattern = pattern;
 
         StartCoroutine($"TrianglePattern{pattern}");
     }
@@ -685,6 +687,7 @@ public class PointManager : MonoBehaviour
             }
         }
         PatternCount++;
+        prevPattern = pattern;
 
         StartCoroutine($"PentagonPattern{pattern}");
     }
@@ -744,6 +747,7 @@ public class PointManager : MonoBehaviour
             }
         }
         PatternCount++;
+        prevPattern = pattern;
 
         StartCoroutine($"PentagonPattern{pattern}");
     }
@@ -794,6 +798,7 @@ public class PointManager : MonoBehaviour
             }
         }
         PatternCount++;
+        prevPattern = pattern;
 
         StartCoroutine($"HeptagonPattern{pattern}");
     }
@@ -853,6 +858,7 @@ public class PointManager : MonoBehaviour
             }
         }
         PatternCount++;
+        prevPattern = pattern;
 
         StartCoroutine($"HeptagonPattern{pattern}");
     }
@@ -884,6 +890,7 @@ public class PointManager : MonoBehaviour
             }
         }
         PatternCount++;
+        prevPattern = pattern;
 
         StartCoroutine($"CirclePattern{pattern}");
     }
@@ -924,6 +931,7 @@ public class PointManager : MonoBehaviour
             }
         }
         PatternCount++;
+        prevPattern = pattern;
 
         StartCoroutine($"CirclePattern{pattern}");
     }
