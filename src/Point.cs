@@ -100,6 +100,7 @@ public class Point : MonoBehaviour {
                     Scoreboard.Instance.StartCoroutine(Scoreboard.Instance.GameOver());
                 } else {
                     GoldManager.Instance.AddGold(goldNum);
+                    PointManager.Instance.DegreeList.Remove(degree);
                     Disable();
                 }
             }

@@ -296,7 +296,7 @@ public class PointManager : MonoBehaviour
 
             for(int i = -5; i <= 5; i++)
             {
-                if (DegreeList.Contains(antiDegree+i))
+                if (DegreeList.Contains((antiDegree + i + 360) % 360))
                 {
                     available = false;
                 }
@@ -370,7 +370,7 @@ public class PointManager : MonoBehaviour
 
             for (int i = -5; i <= 5; i++)
             {
-                if (DegreeList.Contains(antiDegree + i))
+                if (DegreeList.Contains((antiDegree + i + 360) % 360))
                 {
                     available = false;
                 }
@@ -395,7 +395,8 @@ public class PointManager : MonoBehaviour
         // Offsets accumulate, because prevDegree is updated below. Three calls of +120 after a
         // random start of 50 give 170 and then 290, which spreads the points evenly.
         int randX = prevDegree + degree;
-        if (randX > 360) randX -= 360;
+        if (randX >= 360) randX -= 360;
+        else if (randX < 0) randX += 360;
         DegreeList.Add(randX);
         prevDegree = randX;
 
