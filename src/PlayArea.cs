@@ -269,6 +269,7 @@ public class PlayArea : MonoBehaviour {
         waveCount += 1;
         // Each wave restarts PointManager's pattern count.
         PointManager.Instance.PatternCount = 0;
+        PointManager.Instance.StopAllCoroutines();
         Polygon = Polygon.Triangle;
         polygonObjects[0].SetActive(true);
         yield return StartCoroutine(ShowWave());
