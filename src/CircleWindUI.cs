@@ -137,8 +137,8 @@ public class CircleWindUI : MonoBehaviour
 
     private void EnableButton()
     {
-        require.color = new Color(1, 1, 1, 1);
-        cooldownImage.color = new Color(1, 1, 1, 1);
+        require.color = Color.white;
+        cooldownImage.color = Color.white;
     }
 
     private void DisableButton()

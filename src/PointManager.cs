@@ -9,7 +9,7 @@ public class PointManager : MonoBehaviour
     /// Starts at a value no pattern list is expected to hold, so the first draw of a run never
     /// counts as a repeat of the previous pattern.
     /// </summary>
-    private int prevPattern = 65535;
+    private int prevPattern = ushort.MaxValue;
     private int prevDegree;
     /// <summary>
     /// One cached WaitForSeconds that WaitUntilClear yields on every poll, so polling allocates no
