@@ -51,7 +51,7 @@ public class CircleWindUI : MonoBehaviour
             // before the increment below.
             StartCoroutine(Cooldown());
             isNoEnemy = false;
-            PointManager.Instance.DisableRandom(requirePoint);
+            PointManager.Instance.DisableColored(requirePoint);
             Scoreboard.Instance.SetPoint(Scoreboard.Instance.Score - requirePoint);
             count++;
             // The label now shows the next cost. After the first fire count is 2, giving 15 × the

@@ -311,10 +311,10 @@ public class PlayArea : MonoBehaviour {
         while(true) {
             // Range(0, 4) on ints yields 0..3. The loop retries until it differs from the current
             // arena, so the arena always changes.
-            Polygon temp = (Polygon)Random.Range(0, 4);
+            Polygon next = (Polygon)Random.Range(0, 4);
 
-            if(temp != Polygon) {
-                Polygon = temp;
+            if(next != Polygon) {
+                Polygon = next;
                 break;
             }
         }

@@ -38,7 +38,7 @@ public class PointLimit : MonoBehaviour {
         }
     }
 
-    private IEnumerator CheckPpts() {
+    private IEnumerator CheckPoints() {
         IsStartCheck = true;
 
         while(true) {
@@ -56,7 +56,7 @@ public class PointLimit : MonoBehaviour {
         if(!isStarted) {
             if(point.position.y > transform.position.y) {
                 isStarted = true;
-                StartCoroutine(CheckPpts());
+                StartCoroutine(CheckPoints());
             }
         }
     }

@@ -394,13 +394,13 @@ public class PointManager : MonoBehaviour
     {
         // Offsets accumulate, because prevDegree is updated below. Three calls of +120 after a
         // random start of 50 give 170 and then 290, which spreads the points evenly.
-        int randX = prevDegree + degree;
-        if (randX >= 360) randX -= 360;
-        else if (randX < 0) randX += 360;
-        DegreeList.Add(randX);
-        prevDegree = randX;
+        int nextDegree = prevDegree + degree;
+        if (nextDegree >= 360) nextDegree -= 360;
+        else if (nextDegree < 0) nextDegree += 360;
+        DegreeList.Add(nextDegree);
+        prevDegree = nextDegree;
 
-        GetDisabledPoint().CircleActive(speed, randX, maxColorSpeed, size, increaseForce, decreaseForce, color);
+        GetDisabledPoint().CircleActive(speed, nextDegree, maxColorSpeed, size, increaseForce, decreaseForce, color);
     }
 
     /// <summary>
@@ -2231,23 +2231,23 @@ public class PointManager : MonoBehaviour
     /// Disables up to num active points that have reached full colour, taken in array order. When
     /// fewer qualify, the remaining slots stay null, so the null check below is needed.
     /// </summary>
-    public void DisableRandom(int num)
+    public void DisableColored(int num)
     {
-        Point[] ret = new Point[num];
-        int num2 = 0;
+        Point[] colored = new Point[num];
+        int count = 0;
 
         foreach (Point p in points)
         {
             if (p.gameObject.activeSelf && p.ColorProgress >= p.MaxColorProgress)
             {
-                ret[num2] = p;
-                num2++;
-                if (num2 == num)
+                colored[count] = p;
+                count++;
+                if (count == num)
                     break;
             }
         }
 
-        foreach (Point p in ret)
+        foreach (Point p in colored)
         {
             if (p != null)
                 p.Disable();
