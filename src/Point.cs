@@ -218,7 +218,7 @@ public class Point : MonoBehaviour {
         }
 
         // Keeps only the hue. LastColor is that hue at saturation and value 0.24.
-        Color.RGBToHSV(color, out float h, out float temp, out temp);
+        Color.RGBToHSV(color, out float h, out _, out _);
         PointManager.Instance.LastColor = Color.HSVToRGB(h, 0.24f, 0.24f);
 
         // Stops both iterators so either movement kind halts.

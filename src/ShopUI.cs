@@ -110,9 +110,9 @@ public class ShopUI : MonoBehaviour
     /// </summary>
     void Awake()
     {
-        ShopUI.Instance = this;
-        this.itemPer = base.GetComponent<ItemPer>();
-        this.shopUI2 = base.GetComponent<ShopUI2>();
+        Instance = this;
+        this.itemPer = GetComponent<ItemPer>();
+        this.shopUI2 = GetComponent<ShopUI2>();
         saveGold = PlayerPrefs.GetInt("gold", 0);
         //상점 시작시 인리치 불러오기
         savedeNrich();
