@@ -198,7 +198,7 @@ public class MainUI : MonoBehaviour
         }
     }
 
-    //　VisaulFX のオンオフ
+    //　VisualFX のオンオフ
     public void OnVisualButtonClick()
     {
         audioSource.PlayOneShot(sfx, 0.1f);

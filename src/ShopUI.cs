@@ -105,7 +105,7 @@ public class ShopUI : MonoBehaviour
     public GameObject max6;
     public static ShopUI Instance { get; private set; }
     /// <summary>
-    /// Awake must call savedeNrich before costs are shown, so owned items swap to their bought
+    /// Awake must call savedEnrich before costs are shown, so owned items swap to their bought
     /// state and max badges appear before the first frame.
     /// </summary>
     void Awake()
@@ -115,7 +115,7 @@ public class ShopUI : MonoBehaviour
         this.shopUI2 = GetComponent<ShopUI2>();
         saveGold = PlayerPrefs.GetInt("gold", 0);
         //상점 시작시 인리치 불러오기
-        savedeNrich();
+        savedEnrich();
         //상점 시작시 골드 불러오기
         goldText.text = saveGold.ToString("0");
         //상점 시작시 아이템 1의 가격 불러오기
@@ -249,7 +249,7 @@ public class ShopUI : MonoBehaviour
     /// Level 0 means not owned. Items 1-5 show the max badge above level 6, item 6 above level 2,
     /// matching the caps of 7 and 3 in the upgrade methods.
     /// </summary>
-    public void savedeNrich()
+    public void savedEnrich()
     {
         upG1 = PlayerPrefs.GetInt("Upg1", 0);
         upG2 = PlayerPrefs.GetInt("Upg2", 0);
@@ -395,7 +395,7 @@ public class ShopUI : MonoBehaviour
         if(saveGold >= item1Cost) {
             upG1 = PlayerPrefs.GetInt("Upg1", 0);
             upG1 +=1;
-            // Levels stop at 7; past that nothing is charged or saved, and savedeNrich only
+            // Levels stop at 7; past that nothing is charged or saved, and savedEnrich only
             // refreshes the max display.
             if(upG1 <= 7){
             PlayerPrefs.SetInt("Upg1", upG1); 
@@ -403,10 +403,10 @@ public class ShopUI : MonoBehaviour
             savedGold(saveGold - (int)olditem1Cost);
             Costup1();
             goldText.text = saveGold.ToString("0");
-            savedeNrich();
+            savedEnrich();
             }
             else{
-                savedeNrich();
+                savedEnrich();
             }
         }
         else {
@@ -425,10 +425,10 @@ public class ShopUI : MonoBehaviour
             savedGold(saveGold - (int)olditem2Cost);
             Costup2();
             goldText.text = saveGold.ToString("0");
-            savedeNrich();
+            savedEnrich();
             }
             else{
-                savedeNrich();
+                savedEnrich();
             }
         }
         else {
@@ -447,10 +447,10 @@ public class ShopUI : MonoBehaviour
             savedGold(saveGold - (int)olditem3Cost);
             Costup3();
             goldText.text = saveGold.ToString("0");
-            savedeNrich();
+            savedEnrich();
             }
             else{
-                savedeNrich();
+                savedEnrich();
             }
         }
         else {
@@ -469,10 +469,10 @@ public class ShopUI : MonoBehaviour
             savedGold(saveGold - (int)olditem4Cost);
             Costup4();
             goldText.text = saveGold.ToString("0");
-            savedeNrich();
+            savedEnrich();
             }
             else{
-                savedeNrich();
+                savedEnrich();
             }
         }
         else {
@@ -491,10 +491,10 @@ public class ShopUI : MonoBehaviour
             savedGold(saveGold - (int)olditem5Cost);
             Costup5();
             goldText.text = saveGold.ToString("0");
-            savedeNrich();
+            savedEnrich();
             }
             else{
-                savedeNrich();
+                savedEnrich();
             }
         }
         else {
@@ -514,10 +514,10 @@ public class ShopUI : MonoBehaviour
             savedGold(saveGold - (int)olditem6Cost);
             Costup6();
             goldText.text = saveGold.ToString("0");
-            savedeNrich();
+            savedEnrich();
             }
             else{
-                savedeNrich();
+                savedEnrich();
             }
         }
         else {
@@ -541,7 +541,7 @@ public class ShopUI : MonoBehaviour
             savedGold(gold-80);
             goldText.text = saveGold.ToString("0");
             PlayerPrefs.SetInt("Upg1", 1); 
-            savedeNrich();
+            savedEnrich();
             Costup1();
         }else
         {
@@ -560,7 +560,7 @@ public class ShopUI : MonoBehaviour
             savedGold(gold- 90);
             goldText.text = saveGold.ToString("0");
             PlayerPrefs.SetInt("Upg2", 1); 
-            savedeNrich();
+            savedEnrich();
             Costup2();
         }else
         {
@@ -576,7 +576,7 @@ public class ShopUI : MonoBehaviour
             savedGold(gold-60);
             goldText.text = saveGold.ToString("0");
             PlayerPrefs.SetInt("Upg3", 1); 
-            savedeNrich();
+            savedEnrich();
             Costup3();
         }else
         {
@@ -592,7 +592,7 @@ public class ShopUI : MonoBehaviour
             savedGold(gold-90);
             goldText.text = saveGold.ToString("0");
             PlayerPrefs.SetInt("Upg4", 1); 
-            savedeNrich();
+            savedEnrich();
             Costup4();
         }else
         {
@@ -608,7 +608,7 @@ public class ShopUI : MonoBehaviour
             savedGold(gold-80);
             goldText.text = saveGold.ToString("0");
             PlayerPrefs.SetInt("Upg5", 1); 
-            savedeNrich();
+            savedEnrich();
             Costup5();
         }else
         {
@@ -624,7 +624,7 @@ public class ShopUI : MonoBehaviour
             savedGold(gold-500);
             goldText.text = saveGold.ToString("0");
             PlayerPrefs.SetInt("Upg6", 1); 
-            savedeNrich();
+            savedEnrich();
             Costup6();
         }else
         {

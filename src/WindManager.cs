@@ -72,10 +72,10 @@ public class WindManager : MonoBehaviour
 
     void Start()
     {
-        StartAllCourutines();
+        StartAllCoroutines();
     }
 
-    public void StartAllCourutines()
+    public void StartAllCoroutines()
     {
         StartCoroutine(GamepadInput());
         StartCoroutine(JoyStickInput());
